@@ -1,0 +1,11 @@
+namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services
+{
+    using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
+
+    /// <summary>Response holding a loyalty card.</summary>
+    public class LoyaltyCardResponse : ServiceResponse
+    {
+        /// <summary>Gets or sets the loyalty card.</summary>
+        public LoyaltyCard LoyaltyCard { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services
+{
+    /// <summary>Response holding no value.</summary>
+    public class NullResponse : ServiceResponse
+    {
+    }
+}

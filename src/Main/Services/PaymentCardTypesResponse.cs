@@ -1,0 +1,20 @@
+namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services
+{
+    using System.Collections.Generic;
+    using System.Collections.ObjectModel;
+    using System.Linq;
+
+    /// <summary>Response holding the payment card types.</summary>
+    public class PaymentCardTypesResponse : ServiceResponse
+    {
+        /// <summary>Gets the card types.</summary>
+        public Collection<string> CardTypes { get; private set; }
+
+        /// <summary>Sets the card types.</summary>
+        /// <param name="cardTypes">The card types.</param>
+        public void SetCardTypes(IEnumerable<string> cardTypes)
+        {
+            this.CardTypes = new Collection<string>(cardTypes.ToList());
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services
+{
+    /// <summary>Response holding a string.</summary>
+    public class StringResponse : ServiceResponse
+    {
+        /// <summary>Gets or sets the value.</summary>
+        public string Value { get; set; }
+    }
+}
