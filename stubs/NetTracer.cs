@@ -1,17 +1,14 @@
 // Stand-in for the maker's tracing library: writes to standard error.
-namespace Microsoft.Dynamics.Retail.Diagnostics
-{
-    using System;
+namespace Microsoft.Dynamics.Retail.Diagnostics;
 
-    /// <summary>Stand-in for the tracer of the tracing library.</summary>
-    public static class NetTracer
+using System;
+
+/// <summary>Stand-in for the tracer of the tracing library.</summary>
+public static class NetTracer
+{
+    /// <summary>Traces an error.</summary>
+    public static void Error(Exception exception, string message)
     {
-        /// <summary>Traces an error.</summary>
-        /// <param name="exception">The exception.</param>
-        /// <param name="message">The message.</param>
-        public static void Error(Exception exception, string message)
-        {
-            Console.Error.WriteLine("{0} {1}", message, exception);
-        }
+        Console.Error.WriteLine("{0} {1}", message, exception);
     }
 }

@@ -1,10 +1,8 @@
-namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core
+namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core;
+
+/// <summary>Validates product details.</summary>
+public interface IProductValidator
 {
-    /// <summary>Validates product details.</summary>
-    public interface IProductValidator
-    {
-        /// <summary>Throws when the product details are not valid.</summary>
-        /// <param name="productDetails">The product details.</param>
-        void ValidateProductDetails(string productDetails);
-    }
+    /// <summary>Throws when the product details are not valid.</summary>
+    void ValidateProductDetails(string productDetails);
 }

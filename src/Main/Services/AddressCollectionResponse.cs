@@ -1,12 +1,11 @@
-namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services
-{
-    using System.Collections.ObjectModel;
-    using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
+namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services;
 
-    /// <summary>Response holding addresses.</summary>
-    public class AddressCollectionResponse : ServiceResponse
-    {
-        /// <summary>Gets or sets the addresses.</summary>
-        public Collection<Address> Addresses { get; set; }
-    }
+using System.Collections.ObjectModel;
+using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
+
+/// <summary>Response holding addresses.</summary>
+public class AddressCollectionResponse : ServiceResponse
+{
+    /// <summary>Gets or sets the addresses.</summary>
+    public Collection<Address> Addresses { get; set; }
 }

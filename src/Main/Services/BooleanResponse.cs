@@ -1,9 +1,8 @@
-namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services
+namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services;
+
+/// <summary>Response holding a flag.</summary>
+public class BooleanResponse : ServiceResponse
 {
-    /// <summary>Response holding a flag.</summary>
-    public class BooleanResponse : ServiceResponse
-    {
-        /// <summary>Gets or sets a value indicating whether the answer is true.</summary>
-        public bool IsTrue { get; set; }
-    }
+    /// <summary>Gets or sets a value indicating whether the answer is true.</summary>
+    public bool IsTrue { get; set; }
 }

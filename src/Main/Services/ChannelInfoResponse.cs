@@ -1,11 +1,10 @@
-namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services
-{
-    using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
+namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services;
 
-    /// <summary>Response holding the channel configuration.</summary>
-    public class ChannelInfoResponse : ServiceResponse
-    {
-        /// <summary>Gets or sets the channel configuration.</summary>
-        public ChannelConfiguration ChannelConfiguration { get; set; }
-    }
+using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
+
+/// <summary>Response holding the channel configuration.</summary>
+public class ChannelInfoResponse : ServiceResponse
+{
+    /// <summary>Gets or sets the channel configuration.</summary>
+    public ChannelConfiguration ChannelConfiguration { get; set; }
 }

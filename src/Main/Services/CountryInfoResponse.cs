@@ -1,12 +1,11 @@
-namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services
-{
-    using System.Collections.ObjectModel;
-    using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
+namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services;
 
-    /// <summary>Response holding the countries or regions.</summary>
-    public class CountryInfoResponse : ServiceResponse
-    {
-        /// <summary>Gets or sets the countries or regions.</summary>
-        public Collection<CountryInfo> Countries { get; set; }
-    }
+using System.Collections.ObjectModel;
+using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
+
+/// <summary>Response holding the countries or regions.</summary>
+public class CountryInfoResponse : ServiceResponse
+{
+    /// <summary>Gets or sets the countries or regions.</summary>
+    public Collection<CountryInfo> Countries { get; set; }
 }

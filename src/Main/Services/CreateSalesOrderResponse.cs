@@ -1,9 +1,8 @@
-namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services
+namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services;
+
+/// <summary>Response holding the number of a created order.</summary>
+public class CreateSalesOrderResponse : ServiceResponse
 {
-    /// <summary>Response holding the number of a created order.</summary>
-    public class CreateSalesOrderResponse : ServiceResponse
-    {
-        /// <summary>Gets or sets the order number.</summary>
-        public string OrderNumber { get; set; }
-    }
+    /// <summary>Gets or sets the order number.</summary>
+    public string OrderNumber { get; set; }
 }

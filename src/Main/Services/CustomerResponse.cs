@@ -1,11 +1,10 @@
-namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services
-{
-    using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
+namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services;
 
-    /// <summary>Response holding a customer.</summary>
-    public class CustomerResponse : ServiceResponse
-    {
-        /// <summary>Gets or sets the customer.</summary>
-        public Customer Customer { get; set; }
-    }
+using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
+
+/// <summary>Response holding a customer.</summary>
+public class CustomerResponse : ServiceResponse
+{
+    /// <summary>Gets or sets the customer.</summary>
+    public Customer Customer { get; set; }
 }

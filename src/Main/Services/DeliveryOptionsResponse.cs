@@ -1,31 +1,28 @@
-namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services
+namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services;
+
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
+
+/// <summary>Response holding delivery options.</summary>
+public class DeliveryOptionsResponse : ServiceResponse
 {
-    using System.Collections.Generic;
-    using System.Collections.ObjectModel;
-    using System.Linq;
-    using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
+    /// <summary>Gets the delivery options.</summary>
+    public Collection<DeliveryOption> DeliveryOptions { get; private set; }
 
-    /// <summary>Response holding delivery options.</summary>
-    public class DeliveryOptionsResponse : ServiceResponse
+    /// <summary>Gets the delivery options of each line.</summary>
+    public Collection<LineDeliveryOption> LineDeliveryOptions { get; private set; }
+
+    /// <summary>Sets the delivery options.</summary>
+    public void SetDeliveryOptions(IEnumerable<DeliveryOption> deliveryOptions)
     {
-        /// <summary>Gets the delivery options.</summary>
-        public Collection<DeliveryOption> DeliveryOptions { get; private set; }
+        this.DeliveryOptions = new Collection<DeliveryOption>(deliveryOptions.ToList());
+    }
 
-        /// <summary>Gets the delivery options of each line.</summary>
-        public Collection<LineDeliveryOption> LineDeliveryOptions { get; private set; }
-
-        /// <summary>Sets the delivery options.</summary>
-        /// <param name="deliveryOptions">The delivery options.</param>
-        public void SetDeliveryOptions(IEnumerable<DeliveryOption> deliveryOptions)
-        {
-            this.DeliveryOptions = new Collection<DeliveryOption>(deliveryOptions.ToList());
-        }
-
-        /// <summary>Sets the delivery options of each line.</summary>
-        /// <param name="lineDeliveryOptions">The delivery options of each line.</param>
-        public void SetLineDeliveryOptions(IEnumerable<LineDeliveryOption> lineDeliveryOptions)
-        {
-            this.LineDeliveryOptions = new Collection<LineDeliveryOption>(lineDeliveryOptions.ToList());
-        }
+    /// <summary>Sets the delivery options of each line.</summary>
+    public void SetLineDeliveryOptions(IEnumerable<LineDeliveryOption> lineDeliveryOptions)
+    {
+        this.LineDeliveryOptions = new Collection<LineDeliveryOption>(lineDeliveryOptions.ToList());
     }
 }

@@ -1,11 +1,10 @@
-namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services
-{
-    using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
+namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services;
 
-    /// <summary>Response holding a gift card.</summary>
-    public class GiftCardResponse : ServiceResponse
-    {
-        /// <summary>Gets or sets the gift card.</summary>
-        public GiftCardInformation GiftCardInformation { get; set; }
-    }
+using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
+
+/// <summary>Response holding a gift card.</summary>
+public class GiftCardResponse : ServiceResponse
+{
+    /// <summary>Gets or sets the gift card.</summary>
+    public GiftCardInformation GiftCardInformation { get; set; }
 }

@@ -1,7 +1,6 @@
-namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services
+namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services;
+
+/// <summary>Marks the channel service.</summary>
+public interface IChannelService
 {
-    /// <summary>Marks the channel service.</summary>
-    public interface IChannelService
-    {
-    }
 }

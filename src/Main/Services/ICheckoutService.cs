@@ -1,7 +1,6 @@
-namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services
+namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services;
+
+/// <summary>Marks the checkout service.</summary>
+public interface ICheckoutService
 {
-    /// <summary>Marks the checkout service.</summary>
-    public interface ICheckoutService
-    {
-    }
 }

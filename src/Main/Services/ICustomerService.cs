@@ -1,7 +1,6 @@
-namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services
+namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services;
+
+/// <summary>Marks the customer service.</summary>
+public interface ICustomerService
 {
-    /// <summary>Marks the customer service.</summary>
-    public interface ICustomerService
-    {
-    }
 }

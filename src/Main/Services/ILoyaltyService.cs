@@ -1,7 +1,6 @@
-namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services
+namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services;
+
+/// <summary>Marks the loyalty service.</summary>
+public interface ILoyaltyService
 {
-    /// <summary>Marks the loyalty service.</summary>
-    public interface ILoyaltyService
-    {
-    }
 }

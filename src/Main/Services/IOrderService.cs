@@ -1,7 +1,6 @@
-namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services
+namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services;
+
+/// <summary>Marks the order service.</summary>
+public interface IOrderService
 {
-    /// <summary>Marks the order service.</summary>
-    public interface IOrderService
-    {
-    }
 }

@@ -1,7 +1,6 @@
-namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services
+namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services;
+
+/// <summary>Marks the pricing service.</summary>
+public interface IPricingService
 {
-    /// <summary>Marks the pricing service.</summary>
-    public interface IPricingService
-    {
-    }
 }

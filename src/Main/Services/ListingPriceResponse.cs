@@ -1,12 +1,11 @@
-namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services
-{
-    using System.Collections.ObjectModel;
-    using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
+namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services;
 
-    /// <summary>Response holding listing prices.</summary>
-    public class ListingPriceResponse : ServiceResponse
-    {
-        /// <summary>Gets or sets the listing prices.</summary>
-        public Collection<ListingPrice> ListingPrices { get; set; }
-    }
+using System.Collections.ObjectModel;
+using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
+
+/// <summary>Response holding listing prices.</summary>
+public class ListingPriceResponse : ServiceResponse
+{
+    /// <summary>Gets or sets the listing prices.</summary>
+    public Collection<ListingPrice> ListingPrices { get; set; }
 }

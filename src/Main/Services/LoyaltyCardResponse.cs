@@ -1,11 +1,10 @@
-namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services
-{
-    using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
+namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services;
 
-    /// <summary>Response holding a loyalty card.</summary>
-    public class LoyaltyCardResponse : ServiceResponse
-    {
-        /// <summary>Gets or sets the loyalty card.</summary>
-        public LoyaltyCard LoyaltyCard { get; set; }
-    }
+using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
+
+/// <summary>Response holding a loyalty card.</summary>
+public class LoyaltyCardResponse : ServiceResponse
+{
+    /// <summary>Gets or sets the loyalty card.</summary>
+    public LoyaltyCard LoyaltyCard { get; set; }
 }

@@ -1,12 +1,11 @@
-namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services
-{
-    using System.Collections.ObjectModel;
-    using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
+namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services;
 
-    /// <summary>Response holding loyalty card transactions.</summary>
-    public class LoyaltyCardTransactionsResponse : ServiceResponse
-    {
-        /// <summary>Gets or sets the loyalty card transactions.</summary>
-        public Collection<LoyaltyCardTransaction> LoyaltyCardTransactions { get; set; }
-    }
+using System.Collections.ObjectModel;
+using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
+
+/// <summary>Response holding loyalty card transactions.</summary>
+public class LoyaltyCardTransactionsResponse : ServiceResponse
+{
+    /// <summary>Gets or sets the loyalty card transactions.</summary>
+    public Collection<LoyaltyCardTransaction> LoyaltyCardTransactions { get; set; }
 }

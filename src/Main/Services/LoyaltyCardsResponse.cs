@@ -1,12 +1,11 @@
-namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services
-{
-    using System.Collections.ObjectModel;
-    using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
+namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services;
 
-    /// <summary>Response holding loyalty cards.</summary>
-    public class LoyaltyCardsResponse : ServiceResponse
-    {
-        /// <summary>Gets or sets the loyalty cards.</summary>
-        public Collection<LoyaltyCard> LoyaltyCards { get; set; }
-    }
+using System.Collections.ObjectModel;
+using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
+
+/// <summary>Response holding loyalty cards.</summary>
+public class LoyaltyCardsResponse : ServiceResponse
+{
+    /// <summary>Gets or sets the loyalty cards.</summary>
+    public Collection<LoyaltyCard> LoyaltyCards { get; set; }
 }

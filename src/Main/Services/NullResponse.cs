@@ -1,7 +1,6 @@
-namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services
+namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services;
+
+/// <summary>Response holding no value.</summary>
+public class NullResponse : ServiceResponse
 {
-    /// <summary>Response holding no value.</summary>
-    public class NullResponse : ServiceResponse
-    {
-    }
 }

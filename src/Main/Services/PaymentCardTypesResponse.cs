@@ -1,20 +1,18 @@
-namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services
+namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services;
+
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+
+/// <summary>Response holding the payment card types.</summary>
+public class PaymentCardTypesResponse : ServiceResponse
 {
-    using System.Collections.Generic;
-    using System.Collections.ObjectModel;
-    using System.Linq;
+    /// <summary>Gets the card types.</summary>
+    public Collection<string> CardTypes { get; private set; }
 
-    /// <summary>Response holding the payment card types.</summary>
-    public class PaymentCardTypesResponse : ServiceResponse
+    /// <summary>Sets the card types.</summary>
+    public void SetCardTypes(IEnumerable<string> cardTypes)
     {
-        /// <summary>Gets the card types.</summary>
-        public Collection<string> CardTypes { get; private set; }
-
-        /// <summary>Sets the card types.</summary>
-        /// <param name="cardTypes">The card types.</param>
-        public void SetCardTypes(IEnumerable<string> cardTypes)
-        {
-            this.CardTypes = new Collection<string>(cardTypes.ToList());
-        }
+        this.CardTypes = new Collection<string>(cardTypes.ToList());
     }
 }

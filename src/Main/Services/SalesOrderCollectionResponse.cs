@@ -1,12 +1,11 @@
-namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services
-{
-    using System.Collections.ObjectModel;
-    using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
+namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services;
 
-    /// <summary>Response holding sales orders.</summary>
-    public class SalesOrderCollectionResponse : ServiceResponse
-    {
-        /// <summary>Gets or sets the sales orders.</summary>
-        public Collection<SalesOrder> SalesOrders { get; set; }
-    }
+using System.Collections.ObjectModel;
+using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
+
+/// <summary>Response holding sales orders.</summary>
+public class SalesOrderCollectionResponse : ServiceResponse
+{
+    /// <summary>Gets or sets the sales orders.</summary>
+    public Collection<SalesOrder> SalesOrders { get; set; }
 }

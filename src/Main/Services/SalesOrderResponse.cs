@@ -1,11 +1,10 @@
-namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services
-{
-    using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
+namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services;
 
-    /// <summary>Response holding a sales order.</summary>
-    public class SalesOrderResponse : ServiceResponse
-    {
-        /// <summary>Gets or sets the sales order.</summary>
-        public SalesOrder SalesOrder { get; set; }
-    }
+using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
+
+/// <summary>Response holding a sales order.</summary>
+public class SalesOrderResponse : ServiceResponse
+{
+    /// <summary>Gets or sets the sales order.</summary>
+    public SalesOrder SalesOrder { get; set; }
 }

@@ -1,11 +1,10 @@
-namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services
-{
-    using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
+namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services;
 
-    /// <summary>Response holding a shopping cart.</summary>
-    public class ShoppingCartResponse : ServiceResponse
-    {
-        /// <summary>Gets or sets the shopping cart.</summary>
-        public ShoppingCart ShoppingCart { get; set; }
-    }
+using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
+
+/// <summary>Response holding a shopping cart.</summary>
+public class ShoppingCartResponse : ServiceResponse
+{
+    /// <summary>Gets or sets the shopping cart.</summary>
+    public ShoppingCart ShoppingCart { get; set; }
 }

@@ -1,9 +1,8 @@
-namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services
+namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services;
+
+/// <summary>Response holding a string.</summary>
+public class StringResponse : ServiceResponse
 {
-    /// <summary>Response holding a string.</summary>
-    public class StringResponse : ServiceResponse
-    {
-        /// <summary>Gets or sets the value.</summary>
-        public string Value { get; set; }
-    }
+    /// <summary>Gets or sets the value.</summary>
+    public string Value { get; set; }
 }

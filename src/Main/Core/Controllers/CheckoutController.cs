@@ -1,189 +1,154 @@
-namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Controllers
+namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Controllers;
+
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Globalization;
+using System.Linq;
+using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
+
+/// <summary>Delivery, payment and order creation of a checkout cart.</summary>
+public class CheckoutController : ShoppingCartController
 {
-    using System;
-    using System.Collections.Generic;
-    using System.Collections.ObjectModel;
-    using System.Globalization;
-    using System.Linq;
-    using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
-
-    /// <summary>Delivery, payment and order creation of a checkout cart.</summary>
-    public class CheckoutController : ShoppingCartController
+    /// <summary>Gets all delivery options of the channel.</summary>
+    public Collection<DeliveryOption> GetDeliveryOptionsInfo()
     {
-        /// <summary>Gets all delivery options of the channel.</summary>
-        /// <returns>The delivery options.</returns>
-        public Collection<DeliveryOption> GetDeliveryOptionsInfo()
-        {
-            return this.Database.DeliveryOptions;
-        }
+        return this.Database.DeliveryOptions;
+    }
 
-        /// <summary>Gets the delivery options of each line of a cart.</summary>
-        /// <param name="cartId">The cart id.</param>
-        /// <returns>One delivery preference per cart line.</returns>
-        public Collection<LineDeliveryOption> GetDeliveryPreferences(string cartId)
+    /// <summary>Gets the delivery options of each line of a cart.</summary>
+    public Collection<LineDeliveryOption> GetDeliveryPreferences(string cartId)
+    {
+        var preferences = new Collection<LineDeliveryOption>();
+        foreach (TransactionItem item in this.LoadCart(cartId, null).Items)
         {
-            var preferences = new Collection<LineDeliveryOption>();
-            foreach (TransactionItem item in this.LoadCart(cartId, null).Items)
+            var preference = new LineDeliveryOption { LineId = item.LineId };
+            foreach (DeliveryOption option in this.Database.DeliveryOptions)
             {
-                var preference = new LineDeliveryOption { LineId = item.LineId };
-                foreach (DeliveryOption option in this.Database.DeliveryOptions)
-                {
-                    preference.DeliveryOptions.Add(option);
-                }
-
-                preferences.Add(preference);
+                preference.DeliveryOptions.Add(option);
             }
 
-            return preferences;
+            preferences.Add(preference);
         }
 
-        /// <summary>Gets the delivery options that ship to an address.</summary>
-        /// <param name="cartId">The cart id.</param>
-        /// <param name="customerId">The customer account number, or null.</param>
-        /// <param name="shipToAddress">The ship-to address.</param>
-        /// <returns>The delivery options.</returns>
-        public Collection<DeliveryOption> GetOrderDeliveryOptionsForShipping(string cartId, string customerId, Address shipToAddress)
-        {
-            this.LoadCart(cartId, customerId);
-            return new Collection<DeliveryOption>(this.Database.DeliveryOptions.Where(o => o.CountryRegionIds.Contains(shipToAddress.CountryRegionId)).ToList());
-        }
+        return preferences;
+    }
 
-        /// <summary>Gets the delivery options that ship to the address of each line.</summary>
-        /// <param name="cartId">The cart id.</param>
-        /// <param name="customerId">The customer account number, or null.</param>
-        /// <param name="selectedLineShippingInfo">The ship-to address of each line.</param>
-        /// <returns>The delivery options of each line.</returns>
-        public Collection<LineDeliveryOption> GetLineDeliveryOptionsForShipping(string cartId, string customerId, IEnumerable<SelectedLineShippingInfo> selectedLineShippingInfo)
+    /// <summary>Gets the delivery options that ship to an address.</summary>
+    public Collection<DeliveryOption> GetOrderDeliveryOptionsForShipping(string cartId, string customerId, Address shipToAddress)
+    {
+        this.LoadCart(cartId, customerId);
+        return new Collection<DeliveryOption>(this.Database.DeliveryOptions.Where(o => o.CountryRegionIds.Contains(shipToAddress.CountryRegionId)).ToList());
+    }
+
+    /// <summary>Gets the delivery options that ship to the address of each line.</summary>
+    public Collection<LineDeliveryOption> GetLineDeliveryOptionsForShipping(string cartId, string customerId, IEnumerable<SelectedLineShippingInfo> selectedLineShippingInfo)
+    {
+        var lineOptions = new Collection<LineDeliveryOption>();
+        foreach (SelectedLineShippingInfo info in selectedLineShippingInfo)
         {
-            var lineOptions = new Collection<LineDeliveryOption>();
-            foreach (SelectedLineShippingInfo info in selectedLineShippingInfo)
+            var lineOption = new LineDeliveryOption { LineId = info.LineId };
+            foreach (DeliveryOption option in this.GetOrderDeliveryOptionsForShipping(cartId, customerId, info.ShipToAddress))
             {
-                var lineOption = new LineDeliveryOption { LineId = info.LineId };
-                foreach (DeliveryOption option in this.GetOrderDeliveryOptionsForShipping(cartId, customerId, info.ShipToAddress))
-                {
-                    lineOption.DeliveryOptions.Add(option);
-                }
-
-                lineOptions.Add(lineOption);
+                lineOption.DeliveryOptions.Add(option);
             }
 
-            return lineOptions;
+            lineOptions.Add(lineOption);
         }
 
-        /// <summary>Sets the delivery option of a cart.</summary>
-        /// <param name="cartId">The cart id.</param>
-        /// <param name="customerId">The customer account number, or null.</param>
-        /// <param name="selectedDeliveryOption">The chosen delivery option.</param>
-        /// <param name="productValidator">The product validator.</param>
-        /// <param name="searchEngine">The search engine.</param>
-        /// <param name="dataLevel">The cart data level.</param>
-        /// <returns>The cart.</returns>
-        public ShoppingCart SetOrderDeliveryOption(string cartId, string customerId, SelectedDeliveryOption selectedDeliveryOption, IProductValidator productValidator, ISearchEngine searchEngine, ShoppingCartDataLevel dataLevel)
+        return lineOptions;
+    }
+
+    /// <summary>Sets the delivery option of a cart.</summary>
+    public ShoppingCart SetOrderDeliveryOption(string cartId, string customerId, SelectedDeliveryOption selectedDeliveryOption, IProductValidator productValidator, ISearchEngine searchEngine, ShoppingCartDataLevel dataLevel)
+    {
+        ShoppingCart cart = this.LoadCart(cartId, customerId);
+        DeliveryOption option = this.GetOrderDeliveryOptionsForShipping(cartId, customerId, selectedDeliveryOption.CustomAddress).FirstOrDefault(o => o.Id == selectedDeliveryOption.DeliveryModeId);
+        if (option == null)
         {
-            ShoppingCart cart = this.LoadCart(cartId, customerId);
-            DeliveryOption option = this.GetOrderDeliveryOptionsForShipping(cartId, customerId, selectedDeliveryOption.CustomAddress).FirstOrDefault(o => o.Id == selectedDeliveryOption.DeliveryModeId);
+            throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, "Delivery mode {0} does not ship to {1}.", selectedDeliveryOption.DeliveryModeId, selectedDeliveryOption.CustomAddress.CountryRegionId));
+        }
+
+        cart.DeliveryModeId = option.Id;
+        cart.ShippingAddress = selectedDeliveryOption.CustomAddress;
+        cart.DeliveryModeChargeAmount = option.ShippingChargeAmount;
+        return this.PrepareCart(cart, dataLevel, productValidator, searchEngine);
+    }
+
+    /// <summary>Sets the delivery option of cart lines.</summary>
+    public ShoppingCart SetLineDeliveryOptions(string cartId, string customerId, IEnumerable<SelectedLineDeliveryOption> selectedLineDeliveryOptions, IProductValidator productValidator, ISearchEngine searchEngine, ShoppingCartDataLevel dataLevel)
+    {
+        ShoppingCart cart = this.LoadCart(cartId, customerId);
+        foreach (SelectedLineDeliveryOption selection in selectedLineDeliveryOptions)
+        {
+            DeliveryOption option = this.GetOrderDeliveryOptionsForShipping(cartId, customerId, selection.CustomAddress).FirstOrDefault(o => o.Id == selection.DeliveryModeId);
             if (option == null)
             {
-                throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, "Delivery mode {0} does not ship to {1}.", selectedDeliveryOption.DeliveryModeId, selectedDeliveryOption.CustomAddress.CountryRegionId));
+                throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, "Delivery mode {0} does not ship to {1}.", selection.DeliveryModeId, selection.CustomAddress.CountryRegionId));
             }
 
-            cart.DeliveryModeId = option.Id;
-            cart.ShippingAddress = selectedDeliveryOption.CustomAddress;
-            cart.DeliveryModeChargeAmount = option.ShippingChargeAmount;
-            return this.PrepareCart(cart, dataLevel, productValidator, searchEngine);
+            TransactionItem item = cart.Items.First(i => i.LineId == selection.LineId);
+            item.DeliveryModeId = option.Id;
+            item.ShippingAddress = selection.CustomAddress;
+            item.DeliveryModeChargeAmount = option.ShippingChargeAmount;
         }
 
-        /// <summary>Sets the delivery option of cart lines.</summary>
-        /// <param name="cartId">The cart id.</param>
-        /// <param name="customerId">The customer account number, or null.</param>
-        /// <param name="selectedLineDeliveryOptions">The chosen delivery option of each line.</param>
-        /// <param name="productValidator">The product validator.</param>
-        /// <param name="searchEngine">The search engine.</param>
-        /// <param name="dataLevel">The cart data level.</param>
-        /// <returns>The cart.</returns>
-        public ShoppingCart SetLineDeliveryOptions(string cartId, string customerId, IEnumerable<SelectedLineDeliveryOption> selectedLineDeliveryOptions, IProductValidator productValidator, ISearchEngine searchEngine, ShoppingCartDataLevel dataLevel)
+        return this.PrepareCart(cart, dataLevel, productValidator, searchEngine);
+    }
+
+    /// <summary>Gets the payment card types of the channel.</summary>
+    public Collection<string> GetPaymentCardTypes()
+    {
+        return this.Database.CardTypes;
+    }
+
+    /// <summary>Gets a gift card.</summary>
+    public GiftCardInformation GetGiftCardInformation(string giftCardId)
+    {
+        GiftCardInformation giftCard = this.Database.GiftCards.FirstOrDefault(g => g.Id == giftCardId);
+        if (giftCard == null)
         {
-            ShoppingCart cart = this.LoadCart(cartId, customerId);
-            foreach (SelectedLineDeliveryOption selection in selectedLineDeliveryOptions)
-            {
-                DeliveryOption option = this.GetOrderDeliveryOptionsForShipping(cartId, customerId, selection.CustomAddress).FirstOrDefault(o => o.Id == selection.DeliveryModeId);
-                if (option == null)
-                {
-                    throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, "Delivery mode {0} does not ship to {1}.", selection.DeliveryModeId, selection.CustomAddress.CountryRegionId));
-                }
-
-                TransactionItem item = cart.Items.First(i => i.LineId == selection.LineId);
-                item.DeliveryModeId = option.Id;
-                item.ShippingAddress = selection.CustomAddress;
-                item.DeliveryModeChargeAmount = option.ShippingChargeAmount;
-            }
-
-            return this.PrepareCart(cart, dataLevel, productValidator, searchEngine);
+            throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, "Gift card {0} was not found.", giftCardId));
         }
 
-        /// <summary>Gets the payment card types of the channel.</summary>
-        /// <returns>The card types.</returns>
-        public Collection<string> GetPaymentCardTypes()
+        return giftCard;
+    }
+
+    /// <summary>Creates a pending sales order from a cart paid by the tender lines, returning its transaction id.</summary>
+    public string CreateOrder(string cartId, string customerId, IEnumerable<TenderDataLine> tenderDataLines, string emailAddress, string userName)
+    {
+        ShoppingCart cart = this.LoadCart(cartId, customerId);
+        TenderDataLine refused = tenderDataLines.FirstOrDefault(t => !this.Database.TenderTypes.Contains(t.TenderType));
+        if (refused != null)
         {
-            return this.Database.CardTypes;
+            throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, "Tender type {0} is not taken.", refused.TenderType));
         }
 
-        /// <summary>Gets a gift card.</summary>
-        /// <param name="giftCardId">The gift card id.</param>
-        /// <returns>The gift card.</returns>
-        public GiftCardInformation GetGiftCardInformation(string giftCardId)
+        decimal totalAmount = this.GetTotalAmount(cart);
+        decimal tenderAmount = tenderDataLines.Sum(t => t.Amount);
+        if (tenderAmount != totalAmount)
         {
-            GiftCardInformation giftCard = this.Database.GiftCards.FirstOrDefault(g => g.Id == giftCardId);
-            if (giftCard == null)
-            {
-                throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, "Gift card {0} was not found.", giftCardId));
-            }
-
-            return giftCard;
+            throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, "Tender amount {0} differs from the cart total {1}.", tenderAmount, totalAmount));
         }
 
-        /// <summary>Creates a pending sales order from a cart paid by the tender lines.</summary>
-        /// <param name="cartId">The cart id.</param>
-        /// <param name="customerId">The customer account number, or null.</param>
-        /// <param name="tenderDataLines">The payments.</param>
-        /// <param name="emailAddress">The email for the order confirmation.</param>
-        /// <param name="userName">The user name.</param>
-        /// <returns>The transaction id of the order.</returns>
-        public string CreateOrder(string cartId, string customerId, IEnumerable<TenderDataLine> tenderDataLines, string emailAddress, string userName)
+        foreach (TenderDataLine line in tenderDataLines.Where(t => t.TenderType == TenderType.GiftCard))
         {
-            ShoppingCart cart = this.LoadCart(cartId, customerId);
-            TenderDataLine refused = tenderDataLines.FirstOrDefault(t => !this.Database.TenderTypes.Contains(t.TenderType));
-            if (refused != null)
+            GiftCardInformation giftCard = this.GetGiftCardInformation(line.GiftCardId);
+            if (giftCard.Balance < line.Amount)
             {
-                throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, "Tender type {0} is not taken.", refused.TenderType));
+                throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, "Gift card {0} holds less than {1}.", giftCard.Id, line.Amount));
             }
 
-            decimal totalAmount = this.GetTotalAmount(cart);
-            decimal tenderAmount = tenderDataLines.Sum(t => t.Amount);
-            if (tenderAmount != totalAmount)
-            {
-                throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, "Tender amount {0} differs from the cart total {1}.", tenderAmount, totalAmount));
-            }
-
-            foreach (TenderDataLine line in tenderDataLines.Where(t => t.TenderType == TenderType.GiftCard))
-            {
-                GiftCardInformation giftCard = this.GetGiftCardInformation(line.GiftCardId);
-                if (giftCard.Balance < line.Amount)
-                {
-                    throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, "Gift card {0} holds less than {1}.", giftCard.Id, line.Amount));
-                }
-
-                giftCard.Balance -= line.Amount;
-            }
-
-            var order = new SalesOrder { TransactionId = this.Database.NextNumber().ToString(CultureInfo.InvariantCulture), CustomerId = customerId, Email = emailAddress, TotalAmount = totalAmount };
-            foreach (TransactionItem item in cart.Items)
-            {
-                order.Items.Add(item);
-            }
-
-            this.Database.SalesOrders.Add(order);
-            return order.TransactionId;
+            giftCard.Balance -= line.Amount;
         }
+
+        var order = new SalesOrder { TransactionId = this.Database.NextNumber().ToString(CultureInfo.InvariantCulture), CustomerId = customerId, Email = emailAddress, TotalAmount = totalAmount };
+        foreach (TransactionItem item in cart.Items)
+        {
+            order.Items.Add(item);
+        }
+
+        this.Database.SalesOrders.Add(order);
+        return order.TransactionId;
     }
 }

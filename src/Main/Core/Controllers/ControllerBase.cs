@@ -1,28 +1,26 @@
-namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Controllers
+namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Controllers;
+
+using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Storefront;
+using Stubs;
+
+/// <summary>Base class for all controllers.</summary>
+public class ControllerBase
 {
-    using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Storefront;
-    using Stubs;
+    /// <summary>Gets the storefront configuration.</summary>
+    protected IConfiguration Configuration { get; private set; }
 
-    /// <summary>Base class for all controllers.</summary>
-    public class ControllerBase
+    /// <summary>Gets the channel database of the configured operating unit.</summary>
+    protected ChannelDatabase Database
     {
-        /// <summary>Gets the storefront configuration.</summary>
-        protected IConfiguration Configuration { get; private set; }
-
-        /// <summary>Gets the channel database of the configured operating unit.</summary>
-        protected ChannelDatabase Database
+        get
         {
-            get
-            {
-                return ChannelDatabase.Open(this.Configuration.OperatingUnitNumber);
-            }
+            return ChannelDatabase.Open(this.Configuration.OperatingUnitNumber);
         }
+    }
 
-        /// <summary>Sets the storefront configuration.</summary>
-        /// <param name="configuration">The storefront configuration.</param>
-        public void SetConfiguration(IConfiguration configuration)
-        {
-            this.Configuration = configuration;
-        }
+    /// <summary>Sets the storefront configuration.</summary>
+    public void SetConfiguration(IConfiguration configuration)
+    {
+        this.Configuration = configuration;
     }
 }

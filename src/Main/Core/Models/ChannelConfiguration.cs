@@ -1,9 +1,8 @@
-namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models
+namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
+
+/// <summary>The configuration of a channel.</summary>
+public class ChannelConfiguration
 {
-    /// <summary>The configuration of a channel.</summary>
-    public class ChannelConfiguration
-    {
-        /// <summary>Gets or sets the currency code.</summary>
-        public string CurrencyCode { get; set; }
-    }
+    /// <summary>Gets or sets the currency code.</summary>
+    public string CurrencyCode { get; set; }
 }

@@ -1,12 +1,11 @@
-namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models
-{
-    /// <summary>A country or region.</summary>
-    public class CountryInfo
-    {
-        /// <summary>Gets or sets the country or region id.</summary>
-        public string CountryRegionId { get; set; }
+namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
 
-        /// <summary>Gets or sets the name.</summary>
-        public string Name { get; set; }
-    }
+/// <summary>A country or region.</summary>
+public class CountryInfo
+{
+    /// <summary>Gets or sets the country or region id.</summary>
+    public string CountryRegionId { get; set; }
+
+    /// <summary>Gets or sets the name.</summary>
+    public string Name { get; set; }
 }

@@ -1,14 +1,13 @@
-namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models
+namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
+
+using System.Collections.ObjectModel;
+
+/// <summary>The delivery options of a cart line.</summary>
+public class LineDeliveryOption
 {
-    using System.Collections.ObjectModel;
+    /// <summary>Gets or sets the line id.</summary>
+    public string LineId { get; set; }
 
-    /// <summary>The delivery options of a cart line.</summary>
-    public class LineDeliveryOption
-    {
-        /// <summary>Gets or sets the line id.</summary>
-        public string LineId { get; set; }
-
-        /// <summary>Gets the delivery options.</summary>
-        public Collection<DeliveryOption> DeliveryOptions { get; } = new Collection<DeliveryOption>();
-    }
+    /// <summary>Gets the delivery options.</summary>
+    public Collection<DeliveryOption> DeliveryOptions { get; } = new();
 }

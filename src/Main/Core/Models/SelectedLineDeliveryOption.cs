@@ -1,15 +1,14 @@
-namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models
+namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
+
+/// <summary>The delivery option chosen for a cart line.</summary>
+public class SelectedLineDeliveryOption
 {
-    /// <summary>The delivery option chosen for a cart line.</summary>
-    public class SelectedLineDeliveryOption
-    {
-        /// <summary>Gets or sets the line id.</summary>
-        public string LineId { get; set; }
+    /// <summary>Gets or sets the line id.</summary>
+    public string LineId { get; set; }
 
-        /// <summary>Gets or sets the delivery mode id.</summary>
-        public string DeliveryModeId { get; set; }
+    /// <summary>Gets or sets the delivery mode id.</summary>
+    public string DeliveryModeId { get; set; }
 
-        /// <summary>Gets or sets the ship-to address.</summary>
-        public Address CustomAddress { get; set; }
-    }
+    /// <summary>Gets or sets the ship-to address.</summary>
+    public Address CustomAddress { get; set; }
 }

@@ -1,15 +1,14 @@
-namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models
+namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
+
+/// <summary>A type of payment.</summary>
+public enum TenderType
 {
-    /// <summary>A type of payment.</summary>
-    public enum TenderType
-    {
-        /// <summary>A credit card.</summary>
-        CreditCard,
+    /// <summary>A credit card.</summary>
+    CreditCard,
 
-        /// <summary>A gift card.</summary>
-        GiftCard,
+    /// <summary>A gift card.</summary>
+    GiftCard,
 
-        /// <summary>A loyalty card.</summary>
-        LoyaltyCard
-    }
+    /// <summary>A loyalty card.</summary>
+    LoyaltyCard
 }

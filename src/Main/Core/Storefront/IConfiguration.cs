@@ -1,9 +1,8 @@
-namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Storefront
+namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Storefront;
+
+/// <summary>The configuration of the storefront.</summary>
+public interface IConfiguration
 {
-    /// <summary>The configuration of the storefront.</summary>
-    public interface IConfiguration
-    {
-        /// <summary>Gets the operating unit number of the channel the site is.</summary>
-        string OperatingUnitNumber { get; }
-    }
+    /// <summary>Gets the operating unit number of the channel the site is.</summary>
+    string OperatingUnitNumber { get; }
 }
