@@ -9,7 +9,6 @@ using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services;
 /// <summary>The storefront web site: its configuration, search index, product validator and session.</summary>
 public class Storefront : IConfiguration, ISearchEngine, IProductValidator
 {
-    /// <inheritdoc/>
     public string OperatingUnitNumber { get; set; }
 
     /// <summary>Gets the search index: the product details by listing id.</summary>
@@ -18,13 +17,8 @@ public class Storefront : IConfiguration, ISearchEngine, IProductValidator
     /// <summary>Gets the session of the signed-in user.</summary>
     public StorefrontSession Session { get; } = new();
 
-    /// <inheritdoc/>
-    public string GetProductDetails(long listingId)
-    {
-        return this.Products.GetValueOrDefault(listingId);
-    }
+    public string GetProductDetails(long listingId) => this.Products.GetValueOrDefault(listingId);
 
-    /// <inheritdoc/>
     public void ValidateProductDetails(string productDetails)
     {
         if (string.IsNullOrEmpty(productDetails))

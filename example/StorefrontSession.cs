@@ -25,51 +25,12 @@ public class StorefrontSession : ServiceUtilityBase
     /// <summary>Gets the cart ids by cart type.</summary>
     public Dictionary<CartType, string> CartIds { get; } = new();
 
-    /// <inheritdoc/>
-    public override SessionType GetSessionType()
-    {
-        return this.SessionType;
-    }
-
-    /// <inheritdoc/>
-    public override string GetUserEmail()
-    {
-        return this.UserEmail;
-    }
-
-    /// <inheritdoc/>
-    public override string GetUserName()
-    {
-        return this.UserName;
-    }
-
-    /// <inheritdoc/>
-    public override string GetUserIdentifier()
-    {
-        return this.UserIdentifier;
-    }
-
-    /// <inheritdoc/>
-    public override string GetCurrentCustomerId()
-    {
-        return this.CustomerId;
-    }
-
-    /// <inheritdoc/>
-    public override void AddCustomClaims(string customerId)
-    {
-        this.CustomerId = customerId;
-    }
-
-    /// <inheritdoc/>
-    public override string GetCartIdFromPersistenceStorage(SessionType sessionType, CartType cartType)
-    {
-        return this.CartIds.GetValueOrDefault(cartType);
-    }
-
-    /// <inheritdoc/>
-    public override void ClearCheckoutCartIdInPersistenceStorage()
-    {
-        this.CartIds.Remove(CartType.Checkout);
-    }
+    public override SessionType GetSessionType() => this.SessionType;
+    public override string GetUserEmail() => this.UserEmail;
+    public override string GetUserName() => this.UserName;
+    public override string GetUserIdentifier() => this.UserIdentifier;
+    public override string GetCurrentCustomerId() => this.CustomerId;
+    public override void AddCustomClaims(string customerId) => this.CustomerId = customerId;
+    public override string GetCartIdFromPersistenceStorage(SessionType sessionType, CartType cartType) => this.CartIds.GetValueOrDefault(cartType);
+    public override void ClearCheckoutCartIdInPersistenceStorage() => this.CartIds.Remove(CartType.Checkout);
 }

@@ -3,7 +3,7 @@ namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services;
 using System.Collections.ObjectModel;
 using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
 
-/// <summary>Response holding addresses.</summary>
+/// <summary>Holds addresses.</summary>
 public class AddressCollectionResponse : ServiceResponse
 {
     /// <summary>Gets or sets the addresses.</summary>

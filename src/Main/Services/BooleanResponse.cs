@@ -1,6 +1,6 @@
 namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services;
 
-/// <summary>Response holding a flag.</summary>
+/// <summary>Holds a flag.</summary>
 public class BooleanResponse : ServiceResponse
 {
     /// <summary>Gets or sets a value indicating whether the answer is true.</summary>

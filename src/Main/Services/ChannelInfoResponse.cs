@@ -2,7 +2,7 @@ namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services;
 
 using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
 
-/// <summary>Response holding the channel configuration.</summary>
+/// <summary>Holds the channel configuration.</summary>
 public class ChannelInfoResponse : ServiceResponse
 {
     /// <summary>Gets or sets the channel configuration.</summary>

@@ -1,6 +1,6 @@
 namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services;
 
-/// <summary>Response holding the number of a created order.</summary>
+/// <summary>Holds the number of a created order.</summary>
 public class CreateSalesOrderResponse : ServiceResponse
 {
     /// <summary>Gets or sets the order number.</summary>

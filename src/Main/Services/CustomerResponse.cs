@@ -2,7 +2,7 @@ namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services;
 
 using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
 
-/// <summary>Response holding a customer.</summary>
+/// <summary>Holds a customer.</summary>
 public class CustomerResponse : ServiceResponse
 {
     /// <summary>Gets or sets the customer.</summary>

@@ -5,7 +5,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
 
-/// <summary>Response holding delivery options.</summary>
+/// <summary>Holds delivery options.</summary>
 public class DeliveryOptionsResponse : ServiceResponse
 {
     /// <summary>Gets the delivery options.</summary>

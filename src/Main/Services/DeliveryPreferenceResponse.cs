@@ -3,7 +3,7 @@ namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services;
 using System.Collections.ObjectModel;
 using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
 
-/// <summary>Response holding the delivery preferences of the cart lines.</summary>
+/// <summary>Holds the delivery preferences of the cart lines.</summary>
 public class DeliveryPreferenceResponse : ServiceResponse
 {
     /// <summary>Gets or sets the delivery preferences of the cart lines.</summary>

@@ -2,7 +2,7 @@ namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services;
 
 using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
 
-/// <summary>Response holding a gift card.</summary>
+/// <summary>Holds a gift card.</summary>
 public class GiftCardResponse : ServiceResponse
 {
     /// <summary>Gets or sets the gift card.</summary>

@@ -2,7 +2,7 @@ namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services;
 
 using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
 
-/// <summary>Response holding a loyalty card.</summary>
+/// <summary>Holds a loyalty card.</summary>
 public class LoyaltyCardResponse : ServiceResponse
 {
     /// <summary>Gets or sets the loyalty card.</summary>

@@ -3,7 +3,7 @@ namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services;
 using System.Collections.ObjectModel;
 using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
 
-/// <summary>Response holding loyalty cards.</summary>
+/// <summary>Holds loyalty cards.</summary>
 public class LoyaltyCardsResponse : ServiceResponse
 {
     /// <summary>Gets or sets the loyalty cards.</summary>

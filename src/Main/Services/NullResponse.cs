@@ -1,6 +1,6 @@
 namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services;
 
-/// <summary>Response holding no value.</summary>
+/// <summary>Holds no value.</summary>
 public class NullResponse : ServiceResponse
 {
 }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 
-/// <summary>Response holding the payment card types.</summary>
+/// <summary>Holds the payment card types.</summary>
 public class PaymentCardTypesResponse : ServiceResponse
 {
     /// <summary>Gets the card types.</summary>

@@ -3,7 +3,7 @@ namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services;
 using System.Collections.ObjectModel;
 using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
 
-/// <summary>Response holding sales orders.</summary>
+/// <summary>Holds sales orders.</summary>
 public class SalesOrderCollectionResponse : ServiceResponse
 {
     /// <summary>Gets or sets the sales orders.</summary>

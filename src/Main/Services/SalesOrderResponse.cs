@@ -2,7 +2,7 @@ namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services;
 
 using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
 
-/// <summary>Response holding a sales order.</summary>
+/// <summary>Holds a sales order.</summary>
 public class SalesOrderResponse : ServiceResponse
 {
     /// <summary>Gets or sets the sales order.</summary>

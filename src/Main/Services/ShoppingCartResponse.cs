@@ -2,7 +2,7 @@ namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services;
 
 using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
 
-/// <summary>Response holding a shopping cart.</summary>
+/// <summary>Holds a shopping cart.</summary>
 public class ShoppingCartResponse : ServiceResponse
 {
     /// <summary>Gets or sets the shopping cart.</summary>

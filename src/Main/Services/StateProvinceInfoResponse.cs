@@ -3,7 +3,7 @@ namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services;
 using System.Collections.ObjectModel;
 using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
 
-/// <summary>Response holding the states or provinces.</summary>
+/// <summary>Holds the states or provinces.</summary>
 public class StateProvinceInfoResponse : ServiceResponse
 {
     /// <summary>Gets or sets the states or provinces.</summary>

@@ -1,6 +1,6 @@
 namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services;
 
-/// <summary>Response holding a string.</summary>
+/// <summary>Holds a string.</summary>
 public class StringResponse : ServiceResponse
 {
     /// <summary>Gets or sets the value.</summary>

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
 
-/// <summary>Response holding which tender types the channel takes.</summary>
+/// <summary>Holds which tender types the channel takes.</summary>
 public class TenderTypesResponse : ServiceResponse
 {
     /// <summary>Gets a value indicating whether credit cards are taken.</summary>
