@@ -11,7 +11,7 @@ using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
 public class ChannelDatabase
 {
     /// <summary>The databases by operating unit number.</summary>
-    private static readonly ConcurrentDictionary<string, ChannelDatabase> Databases = new ConcurrentDictionary<string, ChannelDatabase>();
+    private static readonly ConcurrentDictionary<string, ChannelDatabase> Databases = new();
 
     /// <summary>The last number handed out.</summary>
     private long lastNumber;
@@ -56,12 +56,12 @@ public class ChannelDatabase
     public Collection<PriceRecord> Prices { get; } = new();
 
     /// <summary>Gets the activation tokens by email, as the activation mail carries them.</summary>
-    public Dictionary<string, string> ActivationTokens { get; } = new Dictionary<string, string>();
+    public Dictionary<string, string> ActivationTokens { get; } = new();
 
     /// <summary>Opens the database of an operating unit, the same one for the same number.</summary>
     public static ChannelDatabase Open(string operatingUnitNumber)
     {
-        return Databases.GetOrAdd(operatingUnitNumber, number => new ChannelDatabase());
+        return Databases.GetOrAdd(operatingUnitNumber, number => new());
     }
 
     /// <summary>Gets the next number of the database's counter.</summary>

@@ -301,9 +301,10 @@ public class ServiceTests
     public void CreateOrderRefusesWrongTenders()
     {
         this.database.GiftCards[0].Balance = 10;
-        foreach (var tender in new TenderDataLine[] { new() { Amount = 40 }, new() { TenderType = TenderType.LoyaltyCard, Amount = 45 }, new() { TenderType = TenderType.GiftCard, Amount = 45, GiftCardId = "G1" } })
+        TenderDataLine gift = new() { TenderType = TenderType.GiftCard, Amount = 5, GiftCardId = "G1" };
+        foreach (var tenders in new[] { new[] { gift }, new[] { new TenderDataLine { TenderType = TenderType.LoyaltyCard, Amount = 45 } }, Enumerable.Repeat(gift, 9).ToArray() })
         {
-            Assert.Single(this.checkout.CreateOrder(new[] { tender }, "a@b.c").Errors);
+            Assert.Single(this.checkout.CreateOrder(tenders, "a@b.c").Errors);
         }
 
         Assert.Equal((1, 10m), (this.database.SalesOrders.Count, this.database.GiftCards[0].Balance));
@@ -319,9 +320,14 @@ public class ServiceTests
     }
 
     [Fact]
-    public void LoyaltyCardIdMustBeKnownOrEmpty()
+    public void LoyaltyCardIdMustBeOwnedOrEmpty()
     {
-        Assert.Single(this.loyalty.UpdateLoyaltyCardId(false, "LC9", ShoppingCartDataLevel.Minimal).Errors);
+        this.database.LoyaltyCards[0].CustomerId = "C2";
+        foreach (string id in new[] { "LC9", "LC1" })
+        {
+            Assert.Single(this.loyalty.UpdateLoyaltyCardId(false, id, ShoppingCartDataLevel.Minimal).Errors);
+        }
+
         this.database.Carts[0].LoyaltyCardId = "LC1";
         Assert.Null(this.loyalty.UpdateLoyaltyCardId(false, string.Empty, ShoppingCartDataLevel.Minimal).ShoppingCart.LoyaltyCardId);
     }

@@ -131,16 +131,18 @@ public class CheckoutController : ShoppingCartController
             throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, "Tender amount {0} differs from the cart total {1}.", tenderAmount, totalAmount));
         }
 
-        foreach (TenderDataLine line in tenderDataLines.Where(t => t.TenderType == TenderType.GiftCard))
+        List<TenderDataLine> giftCardLines = tenderDataLines.Where(t => t.TenderType == TenderType.GiftCard).ToList();
+        foreach (TenderDataLine line in giftCardLines)
         {
             GiftCardInformation giftCard = this.GetGiftCardInformation(line.GiftCardId);
-            if (giftCard.Balance < line.Amount)
+            decimal amount = giftCardLines.Where(t => t.GiftCardId == giftCard.Id).Sum(t => t.Amount);
+            if (giftCard.Balance < amount)
             {
-                throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, "Gift card {0} holds less than {1}.", giftCard.Id, line.Amount));
+                throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, "Gift card {0} holds less than {1}.", giftCard.Id, amount));
             }
-
-            giftCard.Balance -= line.Amount;
         }
+
+        giftCardLines.ForEach(t => this.GetGiftCardInformation(t.GiftCardId).Balance -= t.Amount);
 
         var order = new SalesOrder { TransactionId = this.Database.NextNumber().ToString(CultureInfo.InvariantCulture), CustomerId = customerId, Email = emailAddress, TotalAmount = totalAmount };
         foreach (TransactionItem item in cart.Items)

@@ -58,7 +58,8 @@ public class LoyaltyController : ShoppingCartController
     public ShoppingCart UpdateLoyaltyCardId(string cartId, string loyaltyCardId, string customerId, ShoppingCartDataLevel dataLevel, IProductValidator productValidator, ISearchEngine searchEngine)
     {
         ShoppingCart cart = this.LoadCart(cartId, customerId);
-        cart.LoyaltyCardId = string.IsNullOrEmpty(loyaltyCardId) ? null : this.GetLoyaltyCardStatus(loyaltyCardId).CardNumber;
+        cart.LoyaltyCardId = string.IsNullOrEmpty(loyaltyCardId) ? null
+            : this.GetLoyaltyCardStatus(loyaltyCardId).CustomerId == customerId ? loyaltyCardId : throw new InvalidOperationException("The loyalty card is not the customer's.");
         return this.PrepareCart(cart, dataLevel, productValidator, searchEngine);
     }
 }

@@ -58,8 +58,9 @@ namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services
                     // So the race might happen. Thus we need to check for null initialization again.
                     if (this.controllerValue == null)
                     {
-                        this.controllerValue = this.CreateController();
-                        this.controllerValue.SetConfiguration(this.Configuration);
+                        T controller = this.CreateController();
+                        controller.SetConfiguration(this.Configuration);
+                        this.controllerValue = controller;
                     }
                 }
 
