@@ -3,7 +3,6 @@ namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services
     using System.Collections.ObjectModel;
     using System.Runtime.InteropServices;
     using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Controllers;
-    using Microsoft.Dynamics.Retail.Ecommerce.Sdk.Core.Models;
 
     /// <summary>
     /// Global API layer for the dotcom site.
@@ -23,8 +22,7 @@ namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services
                 () =>
                 {
                     this.Controller.SetConfiguration(this.Configuration);
-                    ChannelConfiguration channelConfiguration = this.Controller.GetChannelConfiguration();
-                    response.ChannelConfiguration = channelConfiguration;
+                    response.ChannelConfiguration = this.Controller.GetChannelConfiguration();
                 });
 
             return response;

@@ -95,9 +95,7 @@ namespace Microsoft.Dynamics.Retail.Ecommerce.Sdk.Services
         /// <returns>Controller object.</returns>
         protected virtual T CreateController()
         {
-            T controller = Activator.CreateInstance<T>();
-
-            return controller;
+            return Activator.CreateInstance<T>();
         }
     }
 }
