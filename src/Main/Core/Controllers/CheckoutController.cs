@@ -131,18 +131,18 @@ public class CheckoutController : ShoppingCartController
             throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, "Tender amount {0} differs from the cart total {1}.", tenderAmount, totalAmount));
         }
 
-        List<TenderDataLine> giftCardLines = tenderDataLines.Where(t => t.TenderType == TenderType.GiftCard).ToList();
-        foreach (TenderDataLine line in giftCardLines)
+        var giftCardLines = tenderDataLines.Where(t => t.TenderType == TenderType.GiftCard).GroupBy(t => t.GiftCardId).ToList();
+        foreach (IGrouping<string, TenderDataLine> lines in giftCardLines)
         {
-            GiftCardInformation giftCard = this.GetGiftCardInformation(line.GiftCardId);
-            decimal amount = giftCardLines.Where(t => t.GiftCardId == giftCard.Id).Sum(t => t.Amount);
+            GiftCardInformation giftCard = this.GetGiftCardInformation(lines.Key);
+            decimal amount = lines.Sum(t => t.Amount);
             if (giftCard.Balance < amount)
             {
                 throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, "Gift card {0} holds less than {1}.", giftCard.Id, amount));
             }
         }
 
-        giftCardLines.ForEach(t => this.GetGiftCardInformation(t.GiftCardId).Balance -= t.Amount);
+        giftCardLines.ForEach(lines => this.GetGiftCardInformation(lines.Key).Balance -= lines.Sum(t => t.Amount));
 
         var order = new SalesOrder { TransactionId = this.Database.NextNumber().ToString(CultureInfo.InvariantCulture), CustomerId = customerId, Email = emailAddress, TotalAmount = totalAmount };
         foreach (TransactionItem item in cart.Items)
